@@ -456,7 +456,7 @@ namespace POS.Win
                     txtEName.Text = name.ToString();
                     cboGender.Text  = em.性别;
                     cboJob.Text = em.职务;
-                    dtpBirth.Text = em.出生日期.ToString();
+                    dtpBirth.Value = em.出生日期;
                     txtPostNum.Text = em.邮编.ToString();
                     txtAddress.Text = em.地址;
                     txtCellPhone.Text = em.手机.ToString();
@@ -464,7 +464,7 @@ namespace POS.Win
                     txtMail.Text = em.电子邮箱.ToString();
                     // The stored photo path already starts with the IMG folder, as written by add
                     // and update, so it is resolved against the program's base directory here.
-                    pibHead.Image = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + em.照片.ToString(), false);
+                    pibHead.Image = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + em.照片.ToString()).Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
                     // Remarks are filled after the photo, so when the image file cannot be loaded
                     // the catch below skips this line and the remarks box keeps its previous text.
                     txtRemarks.Text = em.备注;

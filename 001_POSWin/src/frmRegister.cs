@@ -14,7 +14,7 @@ namespace POS.Win
         public frmRegister()
         {
             InitializeComponent();
-            this.Size = new Size(0, 0);
+            this.Size = this.MinimumSize;
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace POS.Win
 
             System.Reflection.Assembly asb = System.Reflection.Assembly.GetExecutingAssembly();
             string exepath = asb.Location;
-            string path = exepath.Remove(exepath.LastIndexOf("\\")) + "\\limit.cfg";
+            string path = exepath.Remove(exepath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + "\\limit.cfg";
             
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             doc.XmlResolver = null;
