@@ -462,12 +462,10 @@ namespace POS.Win
                     txtCellPhone.Text = em.手机.ToString();
                     txtPhone.Text = em.家庭电话.ToString();
                     txtMail.Text = em.电子邮箱.ToString();
+                    txtRemarks.Text = em.备注;
                     // The stored photo path already starts with the IMG folder, as written by add
                     // and update, so it is resolved against the program's base directory here.
                     pibHead.Image = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + em.照片.ToString()).Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
-                    // Remarks are filled after the photo, so when the image file cannot be loaded
-                    // the catch below skips this line and the remarks box keeps its previous text.
-                    txtRemarks.Text = em.备注;
                 }
                 catch { }
             }
