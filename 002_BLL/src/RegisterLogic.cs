@@ -16,7 +16,7 @@ namespace BLL
         //取剩余次数
         public int GetXulieCountByWebService(string xulie)
         {
-            return dal.GetXulieByWebService(xulie);
+            return dal.GetXulieCountByWebService(xulie);
         }
         //调取服务器端程序使用：机器码校验
         public int GetMachineCodeByWebService(string machineCode)
