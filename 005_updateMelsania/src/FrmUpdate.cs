@@ -266,7 +266,7 @@ namespace updateMelsania
         {
             try
             {
-                string basePath = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + "\\";
+                string basePath = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                 string target = Path.GetFullPath(fullPath);
                 return target.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
             }
