@@ -66,8 +66,7 @@ public class WebServiceTests : IClassFixture<ServiceStubFixture>
         }
         finally
         {
-            bll.updateGoods("delete from kucun where GNum='" + inStock + "'");
-            bll.updateGoods("delete from Goods where GNum='" + inStock + "'");
+            GoodsTests.DeleteGoods(inStock);
             CatalogueSql("delete from goodsDetails where barcode='" + inCatalogue + "'");
         }
     }
