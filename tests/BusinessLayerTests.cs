@@ -11,7 +11,7 @@ using Xunit;
 public class GoodsTests
 {
     /// <summary>Removes a goods number from stock and from the goods list.</summary>
-    public static void DeleteGoods(string num)
+    internal static void DeleteGoods(string num)
     {
         GoodsLogic bll = new GoodsLogic();
         bll.updateGoods("delete from kucun where GNum='" + num + "'");
