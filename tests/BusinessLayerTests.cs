@@ -14,8 +14,14 @@ public class GoodsTests
     internal static void DeleteGoods(string num)
     {
         GoodsLogic bll = new GoodsLogic();
-        bll.updateGoods("delete from kucun where GNum='" + num + "'");
-        bll.updateGoods("delete from Goods where GNum='" + num + "'");
+        foreach (DataRow stock in bll.getKucunById(num).Rows)
+        {
+            bll.DeleteKucunGoods(stock["GID"].ToString());
+        }
+        foreach (DataRow goods in bll.GoodsList().Select("GNum='" + num + "'"))
+        {
+            bll.DeleteGoods(goods["GID"].ToString());
+        }
     }
 
     static PosModel Goods(string num, int count)

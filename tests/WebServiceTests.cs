@@ -48,7 +48,7 @@ public class WebServiceTests : IClassFixture<ServiceStubFixture>
         string inStock = "S" + Guid.NewGuid().ToString("N").Substring(0, 12);
         string inCatalogue = "C" + Guid.NewGuid().ToString("N").Substring(0, 12);
         bll.AddGoods(new PosModel { GNum = inStock, GName = "库存商品", GBuyPrice = 1.5, GSalePrice = 2.5, GCount = 7, GSpec = "500g", GUnit = "袋" });
-        CatalogueSql("insert into goodsDetails values ('目录商品', '品牌', '瓶', '550ml', '" + inCatalogue + "', 3.5)");
+        CatalogueSql("insert into goodsDetails values ('目录商品', '品牌', '瓶', '550ml', @barcode, 3.5)", inCatalogue);
         try
         {
             PosModel stock = bll.GetGoodsByWebService(inStock);
@@ -67,16 +67,18 @@ public class WebServiceTests : IClassFixture<ServiceStubFixture>
         finally
         {
             GoodsTests.DeleteGoods(inStock);
-            CatalogueSql("delete from goodsDetails where barcode='" + inCatalogue + "'");
+            CatalogueSql("delete from goodsDetails where barcode=@barcode", inCatalogue);
         }
     }
 
-    static void CatalogueSql(string sql)
+    static void CatalogueSql(string sql, string barcode)
     {
         using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.db")))
         {
             conn.Open();
-            new SQLiteCommand(sql, conn).ExecuteNonQuery();
+            SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+            cmd.Parameters.AddWithValue("@barcode", barcode);
+            cmd.ExecuteNonQuery();
         }
     }
 }
