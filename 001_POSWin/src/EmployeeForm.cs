@@ -467,7 +467,7 @@ namespace POS.Win
                     // and update, so it is resolved against the program's base directory here.
                     pibHead.Image = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + em.照片.ToString()).Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
                 }
-                catch { }
+                catch { pibHead.Image = null; }
             }
         }
         //添加职员信息
@@ -480,9 +480,6 @@ namespace POS.Win
             // The date is read back from the picker's display text, so parsing follows the current
             // culture.
             employee.出生日期       = Convert.ToDateTime(dtpBirth.Text);
-            // int.Parse throws on an empty or non-numeric postcode before the try below, so
-            // nothing is saved.
-            employee.邮编           = int.Parse(txtPostNum.Text)    ;
             employee.地址           = txtAddress.Text  ;
             employee.手机           = txtCellPhone.Text    ;
             employee.家庭电话       = txtPhone.Text;
@@ -493,6 +490,7 @@ namespace POS.Win
             employee.备注           = txtRemarks.Text;
             try
             {
+                employee.邮编           = int.Parse(txtPostNum.Text)    ;
                 bll.AddEmp(employee);
                 MessageBox.Show("添加成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -511,7 +509,6 @@ namespace POS.Win
             employee.性别           = cboGender.Text;
             employee.职务           = cboJob.Text  ;
             employee.出生日期       = Convert.ToDateTime(dtpBirth.Text);
-            employee.邮编           = int.Parse(txtPostNum.Text)    ;
             employee.地址           = txtAddress.Text  ;
             employee.手机           = txtCellPhone.Text    ;
             employee.家庭电话       = txtPhone.Text    ;
@@ -520,6 +517,7 @@ namespace POS.Win
             employee.备注           = txtRemarks.Text;
             try
             {
+                employee.邮编           = int.Parse(txtPostNum.Text)    ;
                 bll.UpdateEmp(employee);
                 MessageBox.Show("修改成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
