@@ -16,6 +16,7 @@ public class UpdaterTests
         Directory.CreateDirectory(folder);
         File.Copy(Path.Combine(bin, "updateMelsania.exe"), Path.Combine(folder, "updateMelsania.exe"));
         File.Copy(Path.Combine(bin, "update.xml"), Path.Combine(folder, "update.xml"));
+        File.Copy(Path.Combine(bin, "updateMelsania.exe.config"), Path.Combine(folder, "updateMelsania.exe.config"));
         Process ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p 2121 -u ftp_user -P ftp_password -d \"" + Path.Combine(bin, "update-server") + "\"") { UseShellExecute = false, RedirectStandardError = true });
         Process updater = null;
         try

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Configuration;
 using System.Xml;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -141,7 +142,7 @@ namespace updateMelsania
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(serverUrl + "update.xml"));
 
             request.UseBinary = true;
-            request.Credentials = new NetworkCredential("ftp_user", "ftp_password");
+            request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
             request.Method = WebRequestMethods.Ftp.DownloadFile;
             WebResponse respose = request.GetResponse();
 
@@ -183,7 +184,7 @@ namespace updateMelsania
         {
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(serverUrl + "update.xml"));
             request.UseBinary = true;
-            request.Credentials = new NetworkCredential("ftp_user", "ftp_password");
+            request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
             request.Method = WebRequestMethods.Ftp.DownloadFile;
             WebResponse respose = request.GetResponse();
 
@@ -225,7 +226,7 @@ namespace updateMelsania
 
                 request.UseBinary = true;
 
-                request.Credentials = new NetworkCredential("ftp_user", "ftp_password");
+                request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
 
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
