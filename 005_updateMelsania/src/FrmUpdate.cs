@@ -148,7 +148,15 @@ namespace updateMelsania
 
             XmlDocument xmlDoc = new XmlDocument();
             Stream stream = respose.GetResponseStream();
-            xmlDoc.Load(stream);
+            try
+            {
+                xmlDoc.Load(stream);
+            }
+            finally
+            {
+                stream.Close();
+                respose.Close();
+            }
             XmlNode root = xmlDoc.DocumentElement;
 
             string version = "";
@@ -160,8 +168,6 @@ namespace updateMelsania
                     break;
                 }
             }
-            stream.Close();
-            respose.Close();
             return version;
         }
 
@@ -193,7 +199,15 @@ namespace updateMelsania
 
             XmlDocument xmlDoc = new XmlDocument();
             Stream stream = respose.GetResponseStream();
-            xmlDoc.Load(stream);
+            try
+            {
+                xmlDoc.Load(stream);
+            }
+            finally
+            {
+                stream.Close();
+                respose.Close();
+            }
             XmlNode root = xmlDoc.DocumentElement;
 
             for (int i = 0; i < root.ChildNodes.Count; i++)
@@ -216,7 +230,7 @@ namespace updateMelsania
         {
             try
             {
-                FileStream outputStream = new FileStream(localFullName, FileMode.Create);
+                CreateNewDiretory(localFullName);
 
                 FtpWebRequest request;
 
@@ -228,30 +242,25 @@ namespace updateMelsania
 
                 request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-
-                Stream ftpStream = response.GetResponseStream();
-
-                int bufferSize = 2048;
-
-                int readCount;
-
-                byte[] buffer = new byte[bufferSize];
-
-                readCount = ftpStream.Read(buffer, 0, bufferSize);
-
-                while (readCount > 0)
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (Stream ftpStream = response.GetResponseStream())
+                using (FileStream outputStream = new FileStream(localFullName, FileMode.Create))
                 {
-                    outputStream.Write(buffer, 0, readCount);
+                    int bufferSize = 2048;
+
+                    int readCount;
+
+                    byte[] buffer = new byte[bufferSize];
 
                     readCount = ftpStream.Read(buffer, 0, bufferSize);
+
+                    while (readCount > 0)
+                    {
+                        outputStream.Write(buffer, 0, readCount);
+
+                        readCount = ftpStream.Read(buffer, 0, bufferSize);
+                    }
                 }
-
-                ftpStream.Close();
-
-                outputStream.Close();
-
-                response.Close();
                 this.rchtxtInfo.Text += string.Format("更新文件成功:{0}\n", localFullName);
                 System.Windows.Forms.Application.DoEvents();
                 return true;
@@ -323,13 +332,13 @@ namespace updateMelsania
 
             System.Threading.Thread.Sleep(1000); 
             string strServerUrl = GetUrl();    //服务器地址                         
-            string strServerVersion = GetServerVersion(strServerUrl);      //服务器版本                          
           
 
 
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                string strServerVersion = GetServerVersion(strServerUrl);      //服务器版本
                 List<string> willUpdateFiles = GetUpdateFiles(strServerUrl);//服务器文件
                 progressBar1.Minimum = 0;
                 progressBar1.Maximum = willUpdateFiles.Count;
@@ -352,7 +361,11 @@ namespace updateMelsania
                 this.rchtxtInfo.Text += "更新成功.";
                 this.Cursor = Cursors.Default;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                this.rchtxtInfo.Text += "更新中出现错误." + ex.Message;
+                this.Cursor = Cursors.Default;
+            }
         }
     }
 }
