@@ -192,7 +192,8 @@ public class ManagerTests
         try
         {
             Assert.True(bll.IsValidUser(super, "pw", "超级管理员"));
-            Assert.True(bll.IsValidUser(back, "pw", "超级管理员"));
+            Assert.True(bll.IsValidUser(back, "pw", "后台管理员"));
+            Assert.False(bll.IsValidUser(back, "pw", "超级管理员"));
             Assert.False(bll.IsValidUser(super, "pw", "后台管理员"));
             Assert.False(bll.IsValidUser(super, "wrong", "超级管理员"));
             Assert.False(bll.IsValidUser("无此人" + super, "pw", "超级管理员"));

@@ -26,7 +26,7 @@ namespace BLL
                 }
                 else if (man.URight == "后台管理员")
                 {
-                    flag = pwdMatched;//后台管理员权限
+                    flag = false;//后台管理员权限,但是用户在超级管理员页面中登录的
                 }
                 else
                 {
