@@ -91,8 +91,8 @@ public class EmployeeTests
         string photo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IMG", withPhoto + ".png");
         Directory.CreateDirectory(Path.GetDirectoryName(photo));
         using (Bitmap image = new Bitmap(4, 4)) image.Save(photo);
-        bll.AddEmp(new EmployeeModel { 姓名 = withPhoto, 出生日期 = new DateTime(1990, 5, 6), 照片 = @"\IMG\" + withPhoto + ".png" });
-        bll.AddEmp(new EmployeeModel { 姓名 = withoutPhoto, 出生日期 = new DateTime(1991, 5, 6), 照片 = @"\IMG\" });
+        bll.AddEmp(new EmployeeModel { 姓名 = withPhoto, 出生日期 = new DateTime(1990, 5, 6), 照片 = @"\IMG\" + withPhoto + ".png", 备注 = "有照片" });
+        bll.AddEmp(new EmployeeModel { 姓名 = withoutPhoto, 出生日期 = new DateTime(1991, 5, 6), 照片 = @"\IMG\", 备注 = "无照片" });
         EmployeeForm form = new EmployeeForm();
         try
         {
@@ -103,6 +103,7 @@ public class EmployeeTests
             Assert.NotNull(head.Image);
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == withoutPhoto);
             Assert.Null(head.Image);
+            Assert.Equal("无照片", Find<TextBox>(form, "txtRemarks").Text);
         }
         finally
         {
