@@ -40,6 +40,7 @@ namespace DAL
                 model.PassWord = reader["PassWord"].ToString();
                 model.URight = reader["URight"].ToString();
             }
+            reader.Close();
             conn.Close();
             //返回model
             return model;
@@ -85,6 +86,7 @@ namespace DAL
                 model.URight = reader["URight"].ToString();
                 model.PassWord = reader["PassWord"].ToString();
             }
+            reader.Close();
             conn.Close();
             return model;
         }
@@ -137,8 +139,14 @@ namespace DAL
             cmd.Parameters.AddWithValue("@UserName", model.UserName);
             cmd.Parameters.AddWithValue("@URight", model.URight);
             cmd.Parameters.AddWithValue("@PassWord", model.PassWord);
-            cmd.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
     }
 }

@@ -46,8 +46,14 @@ namespace DAL
            commond.Parameters.AddWithValue("@SumMoney", Convert.ToString(model.SumMoney));
            commond.Parameters.AddWithValue("@SUser", Convert.ToString(model.SUser));
            commond.Parameters.AddWithValue("@SJoinTime", Convert.ToString(model.SJoinTime));
-           commond.ExecuteNonQuery();
-           conn.Close();
+           try
+           {
+               commond.ExecuteNonQuery();
+           }
+           finally
+           {
+               conn.Close();
+           }
        
        
        
@@ -60,8 +66,14 @@ namespace DAL
            conn.Open();
            SQLiteCommand commond = conn.CreateCommand();
            commond.CommandText = salList;
-           commond.ExecuteNonQuery();
-           conn.Close();
+           try
+           {
+               commond.ExecuteNonQuery();
+           }
+           finally
+           {
+               conn.Close();
+           }
                
        
        }

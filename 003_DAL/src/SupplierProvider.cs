@@ -56,6 +56,7 @@ namespace DAL
 
 
             }
+            reader.Close();
             conn.Close();
             return supModel;
         }
@@ -119,8 +120,14 @@ namespace DAL
             command.Parameters.AddWithValue("@SCountry", model.SCountry);
             command.Parameters.AddWithValue("@SPhone",model.SPhone);
             command.Parameters.AddWithValue("@SFax",model.SFax);
-            int rows = command.ExecuteNonQuery();
-            conn.Close();
+            try
+            {
+                int rows = command.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         
         
         }
