@@ -38,13 +38,13 @@ namespace updateMelsania
                 }
                 string strServerUrl = GetUrl();    //服务器地址                         
                 string strServerVersion = GetServerVersion(strServerUrl);      //服务器版本                          
-                string strClentVersion = GetClientVersion(fbd.SelectedPath);    //客户端版本
+                string strClientVersion = GetClientVersion(fbd.SelectedPath);    //客户端版本
 
                 
-                this.rchtxtInfo.Text = "服务器版本:" + strServerVersion + "\n" + "客户端版本:" + strClentVersion + "\n";
+                this.rchtxtInfo.Text = "服务器版本:" + strServerVersion + "\n" + "客户端版本:" + strClientVersion + "\n";
                 System.Windows.Forms.Application.DoEvents();
                 
-                if (strServerVersion == strClentVersion)
+                if (strServerVersion == strClientVersion)
                 {
                     this.rchtxtInfo.Text += "已经是最新版本,不需要更新.\n";
                     System.Windows.Forms.Application.DoEvents();
@@ -144,10 +144,10 @@ namespace updateMelsania
             request.UseBinary = true;
             request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
             request.Method = WebRequestMethods.Ftp.DownloadFile;
-            WebResponse respose = request.GetResponse();
+            WebResponse response = request.GetResponse();
 
             XmlDocument xmlDoc = new XmlDocument();
-            Stream stream = respose.GetResponseStream();
+            Stream stream = response.GetResponseStream();
             try
             {
                 xmlDoc.Load(stream);
@@ -155,7 +155,7 @@ namespace updateMelsania
             finally
             {
                 stream.Close();
-                respose.Close();
+                response.Close();
             }
             XmlNode root = xmlDoc.DocumentElement;
 
@@ -192,13 +192,13 @@ namespace updateMelsania
             request.UseBinary = true;
             request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
             request.Method = WebRequestMethods.Ftp.DownloadFile;
-            WebResponse respose = request.GetResponse();
+            WebResponse response = request.GetResponse();
 
             ////***********读取xml文件
             List<string> update_files = new List<string>();
 
             XmlDocument xmlDoc = new XmlDocument();
-            Stream stream = respose.GetResponseStream();
+            Stream stream = response.GetResponseStream();
             try
             {
                 xmlDoc.Load(stream);
@@ -206,7 +206,7 @@ namespace updateMelsania
             finally
             {
                 stream.Close();
-                respose.Close();
+                response.Close();
             }
             XmlNode root = xmlDoc.DocumentElement;
 
@@ -230,7 +230,7 @@ namespace updateMelsania
         {
             try
             {
-                CreateNewDiretory(localFullName);
+                CreateNewDirectory(localFullName);
 
                 FtpWebRequest request;
 
@@ -286,7 +286,7 @@ namespace updateMelsania
             }
         }
 
-        private void CreateNewDiretory(string path)
+        private void CreateNewDirectory(string path)
         {
             if (!(File.Exists(path)))
             {
