@@ -39,16 +39,16 @@ namespace DAL
            string sql = "insert into Sale values (@ID,@SCount,@SumMoney,@SUser,@SJoinTime)";
            conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
            conn.Open();
-           SQLiteCommand commond = conn.CreateCommand();
-           commond.CommandText = sql;
-           commond.Parameters.AddWithValue("@ID", Convert.ToString(model.ID));
-           commond.Parameters.AddWithValue("@SCount", Convert.ToString(model.SCount));
-           commond.Parameters.AddWithValue("@SumMoney", Convert.ToString(model.SumMoney));
-           commond.Parameters.AddWithValue("@SUser", Convert.ToString(model.SUser));
-           commond.Parameters.AddWithValue("@SJoinTime", Convert.ToString(model.SJoinTime));
+           SQLiteCommand command = conn.CreateCommand();
+           command.CommandText = sql;
+           command.Parameters.AddWithValue("@ID", Convert.ToString(model.ID));
+           command.Parameters.AddWithValue("@SCount", Convert.ToString(model.SCount));
+           command.Parameters.AddWithValue("@SumMoney", Convert.ToString(model.SumMoney));
+           command.Parameters.AddWithValue("@SUser", Convert.ToString(model.SUser));
+           command.Parameters.AddWithValue("@SJoinTime", Convert.ToString(model.SJoinTime));
            try
            {
-               commond.ExecuteNonQuery();
+               command.ExecuteNonQuery();
            }
            finally
            {
@@ -64,11 +64,11 @@ namespace DAL
        {
            conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
            conn.Open();
-           SQLiteCommand commond = conn.CreateCommand();
-           commond.CommandText = salList;
+           SQLiteCommand command = conn.CreateCommand();
+           command.CommandText = salList;
            try
            {
-               commond.ExecuteNonQuery();
+               command.ExecuteNonQuery();
            }
            finally
            {
@@ -87,9 +87,9 @@ namespace DAL
        {
            conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
            conn.Open();
-           SQLiteCommand commond = conn.CreateCommand();
-           commond.CommandText = updateSql;
-           commond.ExecuteNonQuery();
+           SQLiteCommand command = conn.CreateCommand();
+           command.CommandText = updateSql;
+           command.ExecuteNonQuery();
            conn.Close();
        
        }
