@@ -13,9 +13,9 @@ namespace DAL
     public class GoodsProvider
     {
         Service service = new Service();
-        public Model.PosModel GetGoodsByWebService(string gId)
+        public PosModel GetGoodsByWebService(string gId)
         {
-            PosModel pposModel = null;
+            PosModel posModel = null;
             
              conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
              conn.Open();
@@ -25,36 +25,36 @@ namespace DAL
              SQLiteDataReader reader = cmd.ExecuteReader();
              if (reader.HasRows)
              {
-                 pposModel = new PosModel();
+                 posModel = new PosModel();
              }
              while(reader.Read())
              {
-                 pposModel.GNum = reader["GNum"].ToString();
-                 pposModel.GName = reader["GName"].ToString();
-                 pposModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
-                 pposModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
-                 pposModel.GCount = 0;
-                 pposModel.GSpec = reader["GSpec"].ToString();
-                 pposModel.GUnit = reader["GUnit"].ToString();
+                 posModel.GNum = reader["GNum"].ToString();
+                 posModel.GName = reader["GName"].ToString();
+                 posModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
+                 posModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
+                 posModel.GCount = 0;
+                 posModel.GSpec = reader["GSpec"].ToString();
+                 posModel.GUnit = reader["GUnit"].ToString();
              }
              conn.Close();
-            if (pposModel == null)
+            if (posModel == null)
             {
                 string websql = "select * from goodsDetails where barcode='" + (gId ?? "").Replace("'", "''") + "'";
-                DataTable weDb = service.IosGetSelect(websql, "goodsDetails").Tables[0];
-                if (weDb.Rows.Count>0)
+                DataTable webTable = service.IosGetSelect(websql, "goodsDetails").Tables[0];
+                if (webTable.Rows.Count>0)
                 {
-                    pposModel = new PosModel();
-                    pposModel.GNum = weDb.Rows[0][4].ToString();
-                    pposModel.GName = weDb.Rows[0][0].ToString();
-                    pposModel.GBuyPrice = 0;
-                    pposModel.GSalePrice = Convert.ToDouble(weDb.Rows[0][5].ToString());
-                    pposModel.GCount = 0;
-                    pposModel.GSpec = weDb.Rows[0][3].ToString();
-                    pposModel.GUnit =weDb.Rows[0][2].ToString();
+                    posModel = new PosModel();
+                    posModel.GNum = webTable.Rows[0][4].ToString();
+                    posModel.GName = webTable.Rows[0][0].ToString();
+                    posModel.GBuyPrice = 0;
+                    posModel.GSalePrice = Convert.ToDouble(webTable.Rows[0][5].ToString());
+                    posModel.GCount = 0;
+                    posModel.GSpec = webTable.Rows[0][3].ToString();
+                    posModel.GUnit =webTable.Rows[0][2].ToString();
                 }
             }
-            return pposModel;
+            return posModel;
         }
         private SQLiteConnection conn = null;
         //绝对路径
@@ -101,7 +101,7 @@ namespace DAL
         }
         public PosModel getModelKucunById(string gId)
         {
-            PosModel pposModel = null;
+            PosModel posModel = null;
             conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
             conn.Open();
             string sql = "select * from kucun where GID=@GID";
@@ -110,22 +110,22 @@ namespace DAL
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
-                pposModel = new PosModel();
+                posModel = new PosModel();
             }
             while (reader.Read())
             {
-                pposModel.GNum = reader["GNum"].ToString();
-                pposModel.GName = reader["GName"].ToString();
-                pposModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
-                pposModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
-                pposModel.GCount = Convert.ToInt32(reader["GCount"]);
-                pposModel.GSpec = reader["GSpec"].ToString();
-                pposModel.GUnit = reader["GUnit"].ToString();
+                posModel.GNum = reader["GNum"].ToString();
+                posModel.GName = reader["GName"].ToString();
+                posModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
+                posModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
+                posModel.GCount = Convert.ToInt32(reader["GCount"]);
+                posModel.GSpec = reader["GSpec"].ToString();
+                posModel.GUnit = reader["GUnit"].ToString();
             }
             
             conn.Close();
           
-            return pposModel;
+            return posModel;
         }
         /// <summary>
         /// 查询库存
@@ -174,7 +174,7 @@ namespace DAL
         /// </summary>
         public PosModel GetGoodsById(string gId)
         {
-            PosModel pposModel = null;
+            PosModel posModel = null;
             string sql = "select * from Goods where GID=@GID";
             conn = new SQLiteConnection("Data Source =" + directoryName + "/data.db");
             conn.Open();
@@ -184,20 +184,20 @@ namespace DAL
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
-                pposModel = new PosModel();
+                posModel = new PosModel();
             }
             while (reader.Read())
             {
-                pposModel.GNum = reader["GNum"].ToString();
-                pposModel.GName = reader["GName"].ToString();
-                pposModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
-                pposModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
-                pposModel.GCount = Convert.ToInt32(reader["GCount"]);
-                pposModel.GSpec = reader["GSpec"].ToString();
-                pposModel.GUnit = reader["GUnit"].ToString();
+                posModel.GNum = reader["GNum"].ToString();
+                posModel.GName = reader["GName"].ToString();
+                posModel.GBuyPrice = Convert.ToDouble(reader["GBuyPrice"]);
+                posModel.GSalePrice = Convert.ToDouble(reader["GSalePrice"]);
+                posModel.GCount = Convert.ToInt32(reader["GCount"]);
+                posModel.GSpec = reader["GSpec"].ToString();
+                posModel.GUnit = reader["GUnit"].ToString();
             }
             conn.Close();
-            return pposModel;
+            return posModel;
         }
 
         private void AddGoodsParameters(SQLiteCommand cmd, PosModel model)
@@ -238,10 +238,10 @@ namespace DAL
                 cmd.ExecuteNonQuery();
 
                 //生成sql语句
-                string goodsSqlx = "insert into Goods values (@Gid,@GNum,@GName,@GBuyPrice,@GSalePrice,@GCount,@GSpec,@GUnit,@GJoinTime)";
+                string goodsSql = "insert into Goods values (@Gid,@GNum,@GName,@GBuyPrice,@GSalePrice,@GCount,@GSpec,@GUnit,@GJoinTime)";
 
                 cmd = conn.CreateCommand();
-                cmd.CommandText = goodsSqlx;
+                cmd.CommandText = goodsSql;
                 AddGoodsParameters(cmd, model);
                 cmd.ExecuteNonQuery();
 
@@ -249,9 +249,6 @@ namespace DAL
             }
             else
             {
-                //添加sql语句
-                cmd = conn.CreateCommand();
-
                 //生成sql语句
                 string kucunSql = "insert into kucun values (@Gid,@GNum,@GName,@GBuyPrice,@GSalePrice,@GCount,@GSpec,@GUnit,@GJoinTime)";
 
@@ -260,9 +257,6 @@ namespace DAL
                 AddGoodsParameters(cmd, model);
                 //执行sql语句
                 cmd.ExecuteNonQuery();
-                //添加sql语句
-                cmd = conn.CreateCommand();
-
                 //生成sql语句
                 string goodsSql = "insert into Goods values (@Gid,@GNum,@GName,@GBuyPrice,@GSalePrice,@GCount,@GSpec,@GUnit,@GJoinTime)";
 
