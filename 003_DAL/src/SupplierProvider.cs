@@ -51,7 +51,7 @@ namespace DAL
 
                     supModel.SCountry = reader["SCountry"].ToString();
                     supModel.SPhone= reader["SPhone"].ToString();
-                    supModel.SFax= reader["SFax"].ToString(); ;
+                    supModel.SFax= reader["SFax"].ToString();
                 }
 
 
@@ -122,7 +122,7 @@ namespace DAL
             command.Parameters.AddWithValue("@SFax",model.SFax);
             try
             {
-                int rows = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
             }
             finally
             {
