@@ -27,11 +27,9 @@ namespace BLL
             (string input, string hash)/*校验*/
         {
 
-            string hashptoInput = input;
-
             StringComparer comparer = StringComparer.OrdinalIgnoreCase;
 
-            if (0 == comparer.Compare(hashptoInput, hash))
+            if (0 == comparer.Compare(input, hash))
             {
                 return true;
 
