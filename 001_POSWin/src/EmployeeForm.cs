@@ -453,19 +453,19 @@ namespace POS.Win
             {
                 try
                 {
-                    txtEName.Text = name.ToString();
+                    txtEName.Text = name;
                     cboGender.Text  = em.性别;
                     cboJob.Text = em.职务;
                     dtpBirth.Value = em.出生日期;
                     txtPostNum.Text = em.邮编.ToString();
                     txtAddress.Text = em.地址;
-                    txtCellPhone.Text = em.手机.ToString();
-                    txtPhone.Text = em.家庭电话.ToString();
-                    txtMail.Text = em.电子邮箱.ToString();
+                    txtCellPhone.Text = em.手机;
+                    txtPhone.Text = em.家庭电话;
+                    txtMail.Text = em.电子邮箱;
                     txtRemarks.Text = em.备注;
                     // The stored photo path already starts with the IMG folder, as written by add
                     // and update, so it is resolved against the program's base directory here.
-                    pibHead.Image = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + em.照片.ToString()).Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
+                    pibHead.Image = Image.FromFile((AppDomain.CurrentDomain.BaseDirectory + em.照片).Replace('\\', System.IO.Path.DirectorySeparatorChar), false);
                 }
                 catch { pibHead.Image = null; }
             }
@@ -539,7 +539,7 @@ namespace POS.Win
                 {
                     return;
                 }
-                string name = trvEmp.SelectedNode.Text.ToString();
+                string name = trvEmp.SelectedNode.Text;
                 bll.DeleteEmp(name);
                 trvEmp.Nodes.Clear();
                 EmpShow();
@@ -552,7 +552,7 @@ namespace POS.Win
             {
                 // Only the file name is kept, not its folder, so the picture must already sit in
                 // the program's IMG folder.
-                pibHead.ImageLocation = openFileDialog1.SafeFileName.ToString();
+                pibHead.ImageLocation = openFileDialog1.SafeFileName;
             }
         }
         private void btnBook_Click(object sender, EventArgs e)
