@@ -136,9 +136,8 @@ namespace updateMelsania
             return "";
         }
 
-        private string GetServerVersion(string serverUrl)
+        private XmlDocument GetServerXml(string serverUrl)
         {
-
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(serverUrl + "update.xml"));
 
             request.UseBinary = true;
@@ -157,7 +156,12 @@ namespace updateMelsania
                 stream.Close();
                 response.Close();
             }
-            XmlNode root = xmlDoc.DocumentElement;
+            return xmlDoc;
+        }
+
+        private string GetServerVersion(string serverUrl)
+        {
+            XmlNode root = GetServerXml(serverUrl).DocumentElement;
 
             string version = "";
             for (int i = 0; i < root.ChildNodes.Count; i++)
@@ -188,27 +192,10 @@ namespace updateMelsania
 
         private List<string> GetUpdateFiles(string serverUrl)
         {
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri(serverUrl + "update.xml"));
-            request.UseBinary = true;
-            request.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["FtpUser"], ConfigurationManager.AppSettings["FtpPassword"]);
-            request.Method = WebRequestMethods.Ftp.DownloadFile;
-            WebResponse response = request.GetResponse();
-
             ////***********读取xml文件
             List<string> update_files = new List<string>();
 
-            XmlDocument xmlDoc = new XmlDocument();
-            Stream stream = response.GetResponseStream();
-            try
-            {
-                xmlDoc.Load(stream);
-            }
-            finally
-            {
-                stream.Close();
-                response.Close();
-            }
-            XmlNode root = xmlDoc.DocumentElement;
+            XmlNode root = GetServerXml(serverUrl).DocumentElement;
 
             for (int i = 0; i < root.ChildNodes.Count; i++)
             {
